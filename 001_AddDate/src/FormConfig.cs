@@ -88,6 +88,7 @@ namespace AddDate
 		{
 			//戻り値
 			config = new ConfigInfo[comboTitle.Items.Count];
+			for(int iii=0; iii<config.Length; iii++)	config[iii] = new ConfigInfo();
 			
 			try
 			{
@@ -109,7 +110,7 @@ namespace AddDate
 			}
 			catch(XmlException)
 			{
-				// Called from the constructor; any entries not read stay null in config.
+				// Called from the constructor; any entries not read keep the default settings.
 				MessageBox.Show("設定ファイルに異常があったため、\n" +
 				                "初期値で上書きして動作します", Const.TITLE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				//設定ファイルの新規作成

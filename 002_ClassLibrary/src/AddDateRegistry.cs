@@ -22,9 +22,12 @@ namespace ClassLibrary
 		public static bool IsModePlural()
 		{
 			// Plural mode is detected only by this value equalling the submenu name; a missing
-			// value reads as null and gives basic mode.
-			string val = (string)Registry.GetValue("HKEY_CLASSES_ROOT\\AllFilesystemObjects\\shell\\AddDate", SUB_COMMANDS, null);
-			return (SUB_COMMANDS_VALUE == val);
+			// key or value gives basic mode. The key is closed right after the read, so a value
+			// written meanwhile by ModeChange.exe or RenewTitle.exe is seen.
+			using( RegistryKey key = Registry.ClassesRoot.OpenSubKey("AllFilesystemObjects\\shell\\AddDate") )
+			{
+				return (null != key) && (SUB_COMMANDS_VALUE == (string)key.GetValue(SUB_COMMANDS, null));
+			}
 		}
 
 		/// <summary>

@@ -71,7 +71,7 @@ namespace AddDate {
       case EKindDate.NOW:
         addDate = DateTime.Now;
         break;
-      case EKindDate.LAST_WRITE:
+      case EKindDate.UPDATE:
         // For a folder path these File calls still return the folder's timestamps.
         addDate = File.GetLastWriteTime(orgFullName);
         break;

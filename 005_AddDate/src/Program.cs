@@ -54,10 +54,10 @@ namespace AddDate {
 
     static void AddDate_File(EActionFile action, InfoData info) {
       switch(action) {
-      case EActionFile.NO:
+      case EActionFile.RENAME_ONLY:
         File.Move(info.OrgFullName, info.NewFullName);
         break;
-      case EActionFile.YES:
+      case EActionFile.COPY:
         // With DoNothing, a user cancelling the copy dialog ends quietly instead of throwing.
         FileSystem.CopyFile(info.OrgFullName, info.NewFullName, UIOption.AllDialogs, UICancelOption.DoNothing);
         break;
@@ -68,13 +68,13 @@ namespace AddDate {
 
     static void AddDate_Folder(EActionFolder action, InfoData info) {
       switch(action) {
-      case EActionFolder.RENAME:
+      case EActionFolder.RENAME_ONLY:
         Directory.Move(info.OrgFullName, info.NewFullName);
         break;
-      case EActionFolder.CREATE:
+      case EActionFolder.COPY_FOLDER_ONLY:
         Directory.CreateDirectory(info.NewFullName);
         break;
-      case EActionFolder.COPY:
+      case EActionFolder.COPY_ALL:
         FileSystem.CopyDirectory(info.OrgFullName, info.NewFullName, UIOption.AllDialogs, UICancelOption.DoNothing);
         break;
       default:
