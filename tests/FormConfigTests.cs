@@ -36,7 +36,7 @@ namespace Tests
 		void Click(string handler) =>
 			typeof(FormConfig).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
 
-		ComboBox Titles => Get<ComboBox>("comboTitle");
+		ComboBox TitleBox => Get<ComboBox>("comboTitle");
 		ComboBox FormDate => Get<ComboBox>("comboFormDate");
 
 		System.Collections.Generic.List<string> Open()
@@ -55,8 +55,8 @@ namespace Tests
 		{
 			WriteThreePresets(2);
 			Assert.Empty(Open());
-			Assert.Equal(new[] { "one", "two", "three" }, Titles.Items.Cast<string>());
-			Assert.Equal(2, Titles.SelectedIndex);
+			Assert.Equal(new[] { "one", "two", "three" }, TitleBox.Items.Cast<string>());
+			Assert.Equal(2, TitleBox.SelectedIndex);
 			Assert.Equal((true, 1, 2, "_yyyy", 1, true), (Get<RadioButton>("radioAddEnd").Checked, Get<ComboBox>("comboFile").SelectedIndex,
 				Get<ComboBox>("comboFolder").SelectedIndex, FormDate.Text, Get<ComboBox>("comboKindDate").SelectedIndex, Get<CheckBox>("checkRenewDate").Checked));
 			form.Close();
@@ -67,12 +67,12 @@ namespace Tests
 		{
 			Assert.Equal(new[] { Const.TITLE }, Open());
 			Assert.True(File.Exists(Const.PATH_CONFIG));
-			Assert.Equal(("設定１", "yyyyMMdd_"), (Titles.Text, FormDate.Text));
+			Assert.Equal(("設定１", "yyyyMMdd_"), (TitleBox.Text, FormDate.Text));
 			form.Close();
 
 			File.WriteAllText(Const.PATH_CONFIG, "<?xml version=\"1.0\"?><AddDate SelectedIndex=\"1\"><Config><Title>Broken");
 			Assert.Equal(new[] { Const.TITLE }, Open());
-			Assert.Equal(("設定２", "yyyyMMdd_", true), (Titles.Text, FormDate.Text, Get<RadioButton>("radioAddFirst").Checked));
+			Assert.Equal(("設定２", "yyyyMMdd_", true), (TitleBox.Text, FormDate.Text, Get<RadioButton>("radioAddFirst").Checked));
 			Assert.Empty(Answer(() => Click("buttonApply_Click")));
 			var saved = System.Xml.Linq.XDocument.Load(Const.PATH_CONFIG).Root;
 			Assert.Equal(("1", 3), (saved.Attribute("SelectedIndex").Value, saved.Elements("Config").Count()));
@@ -87,8 +87,8 @@ namespace Tests
 			Open();
 			Get<RadioButton>("radioAddEnd").Checked = true;
 			FormDate.Text = "_MMdd";
-			Titles.SelectedIndex = 1;
-			Titles.Text = "renamed";
+			TitleBox.SelectedIndex = 1;
+			TitleBox.Text = "renamed";
 			Click("comboTitle_Validated");
 			Get<ComboBox>("comboKindDate").SelectedIndex = 2;
 			Assert.Empty(Answer(() => Click("buttonApply_Click")));
@@ -128,12 +128,12 @@ namespace Tests
 			Open();
 			FormDate.Text = "yyyy/MM";
 			Assert.Equal(Color.Red, Get<TextBox>("textExampleDate").BackColor);
-			Titles.SelectedIndex = 2;
+			TitleBox.SelectedIndex = 2;
 			string before = File.ReadAllText(Const.PATH_CONFIG);
 
 			Assert.Equal(new[] { Const.TITLE }, Answer(() => Click("buttonOk_Click")));
 			Assert.False(form.IsDisposed);
-			Assert.Equal((0, "yyyy/MM"), (Titles.SelectedIndex, FormDate.Text));
+			Assert.Equal((0, "yyyy/MM"), (TitleBox.SelectedIndex, FormDate.Text));
 			Assert.Equal(before, File.ReadAllText(Const.PATH_CONFIG));
 			form.Close();
 		}
@@ -158,7 +158,7 @@ namespace Tests
 			SetMode(true);
 			WriteThreePresets();
 			Open();
-			Titles.Text = "new";
+			TitleBox.Text = "new";
 			Click("comboTitle_Validated");
 			// The offer, answered Yes, then the report of RenewTitle.exe's run.
 			Assert.Equal(2, Answer(() => Click("buttonApply_Click"), DialogResult.Yes).Count);
