@@ -208,8 +208,8 @@ namespace AddDate
 			this.comboFormDate.Items.AddRange(new object[] {
 			"yyyyMMdd",
 			"yyyy-MM-dd",
-			"yyyyMMddhhmmss",
-			"yyyy年MM月dd日hh時mm分ss秒"});
+			"yyyyMMddHHmmss",
+			"yyyy年MM月dd日HH時mm分ss秒"});
 			this.comboFormDate.Location = new System.Drawing.Point(8, 18);
 			this.comboFormDate.Name = "comboFormDate";
 			this.comboFormDate.Size = new System.Drawing.Size(208, 20);

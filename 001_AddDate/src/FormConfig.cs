@@ -536,10 +536,12 @@ namespace AddDate
 
 			try
 			{
-				Process proc = Process.Start(psInfo);
-				// Waiting is required so that callers re-read the registry only after the helper
-				// has finished writing it.
-				if (waitExit)		proc.WaitForExit();
+				using (Process proc = Process.Start(psInfo))
+				{
+					// Waiting is required so that callers re-read the registry only after the helper
+					// has finished writing it.
+					if (waitExit)		proc.WaitForExit();
+				}
 			}
 			catch(System.ComponentModel.Win32Exception)
 			{
