@@ -27,7 +27,7 @@ namespace AddDate {
     public InfoData(string orgFullName, ConfigInfo config) {
       m_orgFullName = orgFullName;
       // The type is taken once at construction; a path that vanishes later keeps its old type.
-      m_type = GetTypeDate(orgFullName);
+      m_type = GetTypeData(orgFullName);
 
       string addString;
       try {
@@ -53,7 +53,7 @@ namespace AddDate {
       m_newFullName = Path.Combine(Directory.GetParent(orgFullName).ToString(), newName);
     }
 
-    private ETypeData GetTypeDate(string orgFullName) {
+    private ETypeData GetTypeData(string orgFullName) {
       ETypeData type;
       if(File.Exists(orgFullName)) {
         type = ETypeData.FILE;
@@ -119,24 +119,24 @@ namespace AddDate {
 
     private string GetNewName_End(string addString, string orgFullName, bool flgRenewDate) {
       string newName = null;
-      string orgFileNameWioutExt = Path.GetFileNameWithoutExtension(orgFullName);
+      string orgFileNameWithoutExt = Path.GetFileNameWithoutExtension(orgFullName);
 
-      if(flgRenewDate && addString.Length <= orgFileNameWioutExt.Length) {
+      if(flgRenewDate && addString.Length <= orgFileNameWithoutExt.Length) {
         // The date is compared against the tail of the name before the extension, e.g. a
         // 13-character name with an 8-character date starts at index 5.
-        int startIndex = orgFileNameWioutExt.Length - addString.Length;
+        int startIndex = orgFileNameWithoutExt.Length - addString.Length;
         int num = 0;
         for(num = 0; num < addString.Length; num++) {
-          if(addString[num] != orgFileNameWioutExt[startIndex + num]) {
-            if(!IsAsciiDigit(addString[num]) || !IsAsciiDigit(orgFileNameWioutExt[startIndex + num]))
+          if(addString[num] != orgFileNameWithoutExt[startIndex + num]) {
+            if(!IsAsciiDigit(addString[num]) || !IsAsciiDigit(orgFileNameWithoutExt[startIndex + num]))
               break;
           }
         }
         if(addString.Length == num)
-          newName = orgFileNameWioutExt.Substring(0, startIndex) + addString + Path.GetExtension(orgFullName);
+          newName = orgFileNameWithoutExt.Substring(0, startIndex) + addString + Path.GetExtension(orgFullName);
       }
       if(newName == null) {
-        newName = orgFileNameWioutExt + addString + Path.GetExtension(orgFullName);
+        newName = orgFileNameWithoutExt + addString + Path.GetExtension(orgFullName);
       }
       return newName;
     }
