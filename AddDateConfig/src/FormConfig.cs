@@ -60,8 +60,8 @@ namespace AddDate
 		/// </summary>
 		private void InitializeComponentMyself()
 		{
-			comboFormDate.MaxLength = 50;
-			comboTitle.MaxLength = 28;
+			comboFormDate.MaxLength = Const.MAX_FORM_DATE_LENGTH;
+			comboTitle.MaxLength = Const.MAX_TITLE_LENGTH;
 
 			//メニューに盾アイコンを設定
 			Image imageShield = ShieldIcon.GetImage(true);
@@ -282,9 +282,9 @@ namespace AddDate
 				// next ConfigReader run.
 				using(ConfigWriter writer = new ConfigWriter(m_indexConfig))
 				{
-					foreach(ConfigInfo Fm in m_config)
+					foreach(ConfigInfo info in m_config)
 					{
-						writer.WriteXmlText(Fm);
+						writer.WriteXmlText(info);
 					}
 				}
 				flgSuccess = true;
