@@ -156,9 +156,9 @@ namespace ClassLibrary
 		/// </summary>
 		/// <param name="value">調査する文字列</param>
 		/// <param name="def">検出できない時の値</param>
-		private Type GetEnumTryParse<Type>( string value, Type def ) where Type : struct
+		private TEnum GetEnumTryParse<TEnum>( string value, TEnum def ) where TEnum : struct
 		{
-			Type ret;
+			TEnum ret;
 
 			// Enum.TryParse also accepts numeric strings; the property setters then replace
 			// out-of-range numbers with defaults.
